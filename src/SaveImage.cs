@@ -58,6 +58,11 @@ namespace ZenviNo
         /// true takes the target folder from Imagefile instead of imageSavePath.
         /// </summary>
         internal bool GetDirectorypath = false;
+        /// <summary>
+        /// Full target name without extension, e.g. D:\img\2024\a; its folder is used in
+        /// GetDirectorypath mode.
+        /// </summary>
+        internal string Imagefile = string.Empty;
         internal bool Routediejia = true;
         internal bool Routeindex = false;
         internal string imageName = "图像";
