@@ -162,6 +162,8 @@ namespace ZenviNo
                 string fileName = GenerateFileName(directoryName);
                 if (string.IsNullOrEmpty(fileName))
                 { return true; }
+                if (autoClear)
+                    ClearFile();
 
                 lock (_fileLock)
                 {
@@ -174,8 +176,6 @@ namespace ZenviNo
                         if (imagedisplay != null)
                         {
                             // Replaces Image with what the window shows, including its overlays.
-                            // If no window is found, Image keeps its last value and that value is
-                            // queued.
                             HOperatorSet.DumpWindowImage(out Image, imagedisplay.WindowHandle);
 
                         }
@@ -197,6 +197,7 @@ namespace ZenviNo
                                     break;
                             }
 
+                            return true;
                         }
                     }
                     else
@@ -301,10 +302,9 @@ namespace ZenviNo
                     int i = 0;
                     foreach (HObject hObject in imageCache)
                     {
-                        // Batch files go into the root imageSavePath, not the dated folder, and
-                        // are numbered from 0 on every batch. Each batch writes over the previous
-                        // one's names.
-                        fileName = this.imageSavePath + "\\" + beforimgstr + i + "_0." + this.imageFormat;
+                        // Batch files go into the dated folder that was just cleared, numbered
+                        // from 0 on every batch.
+                        fileName = this.imageSavePath + "\\" + directoryName + "\\" + beforimgstr + i + "_0." + this.imageFormat;
 
                         var imagee = new Imagee
                         {
@@ -416,9 +416,7 @@ namespace ZenviNo
                                 for (int i = 1; i < 10000; i++)
                                 {
 
-                                    // This branch builds the path from imageSavePath and the dated
-                                    // folder, not from strPath.
-                                    fileName = this.imageSavePath + "\\" + dictr + "\\图像" + i + "." + this.imageFormat;
+                                    fileName = strPath + "\\图像" + i + "." + this.imageFormat;
                                     if (!File.Exists(fileName))
                                     {
                                         break;
@@ -430,7 +428,7 @@ namespace ZenviNo
                                 // Numbered names are only used when MaxQueueSize is 1. With any
                                 // other value, time-stamped names are used instead.
                                 UI_Out.M_instance.Output("存储数量大于1", System.Drawing.Color.Red);
-                                fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + currentDate + "." + this.imageFormat;
+                                fileName = strPath + "\\图像 " + currentDate + "." + this.imageFormat;
                             }
                         }
                     }

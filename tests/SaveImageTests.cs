@@ -167,6 +167,77 @@ namespace ZenviNo.Tests
             Assert.Equal(2, WaitForFiles(today, 2).Length);
         }
 
+        [Fact]
+        public void BatchReplacesTheDatedFolderWithPrefixedFiles()
+        {
+            SaveImage step = NewStep();
+            step.Delectsave = true;
+            step.MaxQueueSize = 2;
+            step.beforimgstr = "A";
+            Directory.CreateDirectory(today);
+            File.WriteAllText(Path.Combine(today, "old.png"), string.Empty);
+            step.ExeModule();
+            Assert.Contains("old.png", Directory.GetFiles(today)[0]);
+            step.ExeModule();
+            Assert.Equal(new[] { "A0_0.png", "A1_0.png" }, WaitForFiles(today, 2));
+
+            step.ModuleParam.IsUse = false;
+            step.ExeModule();
+            Assert.DoesNotContain("丢图", messages.ToString());
+        }
+
+        [Fact]
+        public void WindowImageSavesTheWindowsDump()
+        {
+            SaveImage step = NewStep();
+            step.imageSource = ImageSource.WindowImage;
+            step.ExeModule();
+            Assert.Contains("请先选中图像窗口", messages.ToString());
+            Thread.Sleep(300);
+            Assert.Empty(Directory.GetFiles(today));
+
+            job.imageWin = new UI_ImageWin { Size = new Size(30, 20) };
+            job.imageWin.DispImage(NewImage(4, 3));
+            step.ExeModule();
+            Assert.Equal(new Size(30, 20), Readable(Path.Combine(today, WaitForFiles(today, 1)[0])));
+        }
+
+        [Fact]
+        public void ImagefileGivesTheTargetName()
+        {
+            SaveImage step = NewStep();
+            step.imageSavePath = string.Empty;
+            step.GetDirectorypath = true;
+            step.Imagefile = root + "\\2024\\a";
+            step.ExeModule();
+            string folder = Path.Combine(root, "2024");
+            Assert.Equal(new[] { "a.png" }, WaitForFiles(folder, 1));
+
+            step.Routediejia = false;
+            step.expandTime = false;
+            step.MaxQueueSize = 1;
+            step.ExeModule();
+            Assert.Equal(new[] { "a.png", "图像1.png" }, WaitForFiles(folder, 2));
+
+            step.Imagefile = "a";
+            step.ExeModule();
+            Assert.Contains("存储路径有误！", messages.ToString());
+        }
+
+        [Fact]
+        public void AutoClearDeletesFoldersOlderThanSaveDays()
+        {
+            SaveImage step = NewStep();
+            step.saveDays = 2;
+            Directory.CreateDirectory(Path.Combine(root, "old"));
+            Directory.CreateDirectory(Path.Combine(root, "new"));
+            Directory.SetLastWriteTime(Path.Combine(root, "old"), DateTime.Now.AddDays(-3));
+            Directory.SetLastWriteTime(Path.Combine(root, "new"), DateTime.Now.AddDays(-1));
+            step.ExeModule();
+            Assert.False(Directory.Exists(Path.Combine(root, "old")));
+            Assert.True(Directory.Exists(Path.Combine(root, "new")));
+        }
+
         [Theory]
         [InlineData(Language.Chinese, "路径为空")]
         [InlineData(Language.English, "Path Is None")]
