@@ -261,6 +261,15 @@ namespace ZenviNo.Tests
         }
 
         [Fact]
+        public void RunWithoutAnImageStops()
+        {
+            SaveImage step = NewStep();
+            job.outputs.Remove("输出图像");
+            step.ExeModule();
+            Assert.Contains("无图像输入", messages.ToString());
+        }
+
+        [Fact]
         public void FailedSaveAndFailedRunAreReported()
         {
             SaveImage step = NewStep();
