@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
-using System.Windows.Forms;
 using HalconDotNet;
 using VisionIOIDLC.Plugin.ZenviNo;
 using Xunit;
@@ -89,7 +88,7 @@ namespace ZenviNo.Tests
             string[] files = WaitForFiles(today, 2);
             Assert.Equal(2, files.Length);
             Assert.All(files, name => Assert.Matches(@"^图像 \d\d_\d\d_\d\d \d{4}\.tif$", name));
-            Assert.Equal(new[] { new Size(4, 3), new Size(5, 2) }, files.Select(name => Readable(Path.Combine(today, name))).OrderBy(size => size.Width));
+            Assert.Equal(new[] { new Size(4, 3), new Size(5, 2) }, files.Select(name => ImageSize(Path.Combine(today, name))).OrderBy(size => size.Width));
             using (Image image = Image.FromFile(Path.Combine(today, files[0])))
             {
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Tiff, image.RawFormat);
@@ -199,7 +198,7 @@ namespace ZenviNo.Tests
             job.imageWin = new UI_ImageWin { Size = new Size(30, 20) };
             job.imageWin.DispImage(NewImage(4, 3));
             step.ExeModule();
-            Assert.Equal(new Size(30, 20), Readable(Path.Combine(today, WaitForFiles(today, 1)[0])));
+            Assert.Equal(new Size(30, 20), ImageSize(Path.Combine(today, WaitForFiles(today, 1)[0])));
         }
 
         [Fact]
@@ -319,7 +318,7 @@ namespace ZenviNo.Tests
             }
         }
 
-        private static Size Readable(string file)
+        private static Size ImageSize(string file)
         {
             try
             {
@@ -340,7 +339,7 @@ namespace ZenviNo.Tests
         private static string[] WaitForFiles(string folder, int count)
         {
             WaitFor(() => Directory.Exists(folder) && Directory.GetFiles(folder).Length >= count
-                && Directory.GetFiles(folder).All(file => Readable(file) != Size.Empty));
+                && Directory.GetFiles(folder).All(file => ImageSize(file) != Size.Empty));
             return Directory.Exists(folder) ? Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name).ToArray() : new string[0];
         }
     }
