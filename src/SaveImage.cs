@@ -68,7 +68,12 @@ namespace ZenviNo
         internal string imageName = "图像";
         internal bool Delectsave = false;
         [NonSerialized]
-        private static System.Collections.Concurrent.ConcurrentQueue<Imagee> queue = new System.Collections.Concurrent.ConcurrentQueue<Imagee>();
+        private System.Collections.Concurrent.ConcurrentQueue<Imagee> queue = new System.Collections.Concurrent.ConcurrentQueue<Imagee>();
+        /// <summary>
+        /// Names queued or being written, so numbered naming skips a number whose file is not on
+        /// disk yet. Shared, as several instances may write into one folder.
+        /// </summary>
+        private static System.Collections.Concurrent.ConcurrentDictionary<string, byte> pendingFiles = new System.Collections.Concurrent.ConcurrentDictionary<string, byte>();
         /// <summary>
         /// Serializes image capture and enqueueing when ExeModule runs on several threads for this
         /// instance.
@@ -203,7 +208,7 @@ namespace ZenviNo
                     else
                     {
                         // Reads the linked output again so every run takes the current image. If
-                        // the read fails, Image keeps its previous value.
+                        // the read fails, Image is null and the run stops here.
                         GETIMAGE();
                         if (Image == null)
                         {
@@ -334,6 +339,7 @@ namespace ZenviNo
                         format = format,
                         fileName = fileName
                     };
+                    pendingFiles.TryAdd(fileName, 0);
                     queue.Enqueue(imagee);
                     if (queue.Count >= MaxQueueSize)
                     {
@@ -417,7 +423,7 @@ namespace ZenviNo
                                 {
 
                                     fileName = strPath + "\\图像" + i + "." + this.imageFormat;
-                                    if (!File.Exists(fileName))
+                                    if (!File.Exists(fileName) && !pendingFiles.ContainsKey(fileName))
                                     {
                                         break;
                                     }
@@ -486,7 +492,7 @@ namespace ZenviNo
                             {
 
                                 fileName = this.imageSavePath + "\\" + dictr + "\\图像" + i + "." + this.imageFormat;
-                                if (!File.Exists(fileName))
+                                if (!File.Exists(fileName) && !pendingFiles.ContainsKey(fileName))
                                 {
                                     break;
                                 }
@@ -510,13 +516,12 @@ namespace ZenviNo
         }
 
         /// <summary>
-        /// Drops pending writes from the shared queue and the cached images of this instance
-        /// without saving them.
+        /// Drops the pending writes and the cached images of this instance without saving them.
         /// </summary>
         internal void Clearqueue()
         {
             // 清理逻辑
-            while (queue.TryDequeue(out Imagee imagee)) ;
+            while (queue.TryDequeue(out Imagee imagee)) pendingFiles.TryRemove(imagee.fileName, out _);
             if (imageCache.Count > 0)
             {
                 imageCache.Clear();
@@ -524,10 +529,10 @@ namespace ZenviNo
         }
 
         /// <summary>
-        /// Drains the shared queue until it is empty. Entries without a format, a file name or an
-        /// initialized image are skipped.
+        /// Drains this instance's queue until it is empty. Entries without a format, a file name or
+        /// an initialized image are skipped. Window dumps belong to this step and are disposed.
         /// </summary>
-        private static void SaveImageD()
+        private void SaveImageD()
         {
             try
             {
@@ -535,13 +540,21 @@ namespace ZenviNo
                 {
                     if (queue.TryDequeue(out Imagee result))
                     {
-
-                        // An image that was never initialized would make WriteImage throw.
-                        if (result.format != null && result.image is HObject&&result.image.IsInitialized() && result.fileName != null)
+                        try
                         {
-                            // A failure here ends the whole drain. Entries left in the queue wait
-                            // for the next drain.
-                            HOperatorSet.WriteImage(result.image, result.format, 0, result.fileName);
+                            // An image that was never initialized would make WriteImage throw.
+                            if (result.format != null && result.image is HObject&&result.image.IsInitialized() && result.fileName != null)
+                            {
+                                // A failure here ends the whole drain. Entries left in the queue
+                                // wait for the next drain.
+                                HOperatorSet.WriteImage(result.image, result.format, 0, result.fileName);
+                            }
+                        }
+                        finally
+                        {
+                            pendingFiles.TryRemove(result.fileName, out _);
+                            if (imageSource == ImageSource.WindowImage)
+                                result.image.Dispose();
                         }
                     }
                     else return;
@@ -763,8 +776,8 @@ namespace ZenviNo
         }
 
         /// <summary>
-        /// Reads the linked job output into Image. If the output isn't an HObject, the cast throws
-        /// and a message is shown.
+        /// Reads the linked job output into Image. If the output isn't an HObject, the cast throws,
+        /// a message is shown and Image is set to null.
         /// </summary>
         public void GETIMAGE()
         {
@@ -798,6 +811,7 @@ namespace ZenviNo
                         UI_Out.M_instance.Output("รับภาพล้มเหลว", System.Drawing.Color.Red);
                         break;
                 }
+                Image = null;
 
             }
 
@@ -805,8 +819,8 @@ namespace ZenviNo
         }
 
         /// <summary>
-        /// Deserialization skips field initializers. Without this method the cache, the lock and
-        /// sender would be null, and the static queue is recreated.
+        /// Deserialization skips field initializers. Without this method the queue, the cache, the
+        /// lock and sender would be null.
         /// </summary>
         [OnDeserialized]
         internal void OnDeserializedMethod(StreamingContext context)

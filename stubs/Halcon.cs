@@ -19,6 +19,15 @@ namespace HalconDotNet
         {
             return bitmap != null;
         }
+
+        /// <summary>
+        /// Frees the image; the object is no longer initialized.
+        /// </summary>
+        public void Dispose()
+        {
+            bitmap?.Dispose();
+            bitmap = null;
+        }
     }
 
     public static class HOperatorSet

@@ -106,6 +106,9 @@ namespace ZenviNo.Tests
             WaitForFiles(today, 1);
             step.ExeModule();
             Assert.Equal(new[] { "图像1.png", "图像2.png" }, WaitForFiles(today, 2));
+            step.ExeModule();
+            step.ExeModule();
+            Assert.Equal(new[] { "图像1.png", "图像2.png", "图像3.png", "图像4.png" }, WaitForFiles(today, 4));
             Assert.DoesNotContain("存储数量大于1", messages.ToString());
 
             step.MaxQueueSize = 2;
@@ -113,7 +116,7 @@ namespace ZenviNo.Tests
             Thread.Sleep(2);
             step.ExeModule();
             Assert.Contains("存储数量大于1", messages.ToString());
-            Assert.Equal(2, WaitForFiles(today, 4).Count(name => name.StartsWith("图像 ")));
+            Assert.Equal(2, WaitForFiles(today, 6).Count(name => name.StartsWith("图像 ")));
         }
 
         [Fact]
@@ -134,6 +137,10 @@ namespace ZenviNo.Tests
         [Fact]
         public void DisabledStepWarnsOfMissingImagesAndDropsPendingOnes()
         {
+            SaveImage other = NewStep();
+            other.imageSavePath = Path.Combine(root, "other");
+            other.MaxQueueSize = 2;
+            other.ExeModule();
             SaveImage step = NewStep();
             step.MaxQueueSize = 2;
             step.ExeModule();
@@ -143,6 +150,8 @@ namespace ZenviNo.Tests
             Assert.Contains("丢图", messages.ToString());
             Assert.Empty(step.imageCache);
             Assert.Equal(true, State());
+            other.ExeModule();
+            Assert.Equal(2, WaitForFiles(Path.Combine(other.imageSavePath, Path.GetFileName(today)), 2).Length);
 
             step.ModuleParam.IsUse = true;
             step.ExeModule();
@@ -217,6 +226,11 @@ namespace ZenviNo.Tests
             step.MaxQueueSize = 1;
             step.ExeModule();
             Assert.Equal(new[] { "a.png", "图像1.png" }, WaitForFiles(folder, 2));
+            step.MaxQueueSize = 2;
+            step.ExeModule();
+            Thread.Sleep(2);
+            step.ExeModule();
+            Assert.Equal(2, WaitForFiles(folder, 4).Count(name => name.StartsWith("图像 ")));
 
             step.Imagefile = "a";
             step.ExeModule();
