@@ -1,9 +1,3 @@
-using System.Windows.Forms;
-using System.Collections.Concurrent;
-using Kintai.VisionCore;
-using Ookii.Dialogs.WinForms;
-
-
 namespace ZenviNo {
     /// <summary>
     /// Selects which image gets saved.

@@ -1,21 +1,11 @@
 using System;
-using System.Buffers.Text;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
-using System.IO.Pipes;
-using System.Reflection.Emit;
-using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Threading;
-using System.Windows.Forms;
 using HalconDotNet;
 using VisionIOIDLC.Plugin.ZenviNo;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using static ZenviNo.SaveImage;
 
 
 namespace ZenviNo
