@@ -58,7 +58,7 @@ namespace ZenviNo
         internal string imageName = "图像";
         internal bool Delectsave = false;
         [NonSerialized]
-        private System.Collections.Concurrent.ConcurrentQueue<Imagee> queue = new System.Collections.Concurrent.ConcurrentQueue<Imagee>();
+        private System.Collections.Concurrent.ConcurrentQueue<QueuedImage> queue = new System.Collections.Concurrent.ConcurrentQueue<QueuedImage>();
         /// <summary>
         /// Names queued or being written, so numbered naming skips a number whose file is not on
         /// disk yet. Shared, as several instances may write into one folder.
@@ -75,7 +75,7 @@ namespace ZenviNo
         static Thread ttt;
 
         [Serializable]
-        public struct Imagee
+        public struct QueuedImage
         {
             public HObject image;
             public string format;
@@ -122,7 +122,7 @@ namespace ZenviNo
                 // MaxQueueSize files, then drops any images that are pending or cached.
                 if (ModuleParam.IsUse == false)
                 {
-                    CheckDireCtory(imageSavePath + "\\" + directoryName);
+                    CheckDirectory(imageSavePath + "\\" + directoryName);
                     Clearqueue();
                     this.AddOutPutParam("模块运行状态", DataType.BOOL.ToString(), true);
                     return true;
@@ -164,7 +164,7 @@ namespace ZenviNo
                 {
                     // "tif" is passed to WriteImage as "tiff". The file extension still uses
                     // imageFormat unchanged.
-                    string con = imageFormat == "tif" ? "tiff" : imageFormat;
+                    string format = imageFormat == "tif" ? "tiff" : imageFormat;
                     if (imageSource == ImageSource.WindowImage)
                     {
                         UI_ImageWin imagedisplay = this.GetImageWindowControl();
@@ -223,7 +223,7 @@ namespace ZenviNo
                     }
                     // Gets the shared Image field itself, so a later run assigns a new object to
                     // the field and does not change what was already queued.
-                    EnqueueImageForSaving(Image, con, fileName, directoryName);
+                    EnqueueImageForSaving(Image, format, fileName, directoryName);
                 }
 
                 this.AddOutPutParam("模块运行状态", DataType.BOOL.ToString(), true);
@@ -301,19 +301,19 @@ namespace ZenviNo
                         // from 0 on every batch.
                         fileName = this.imageSavePath + "\\" + directoryName + "\\" + beforimgstr + i + "_0." + this.imageFormat;
 
-                        var imagee = new Imagee
+                        var queuedImage = new QueuedImage
                         {
 
                             image = hObject,
                             format = format,
                             fileName = fileName
                         };
-                        queue.Enqueue(imagee);
+                        queue.Enqueue(queuedImage);
                         i++;
                     }
 
                     // The write runs on the thread pool, so ExeModule does not wait for disk I/O.
-                    ThreadPool.QueueUserWorkItem(_ => SaveImageD());
+                    ThreadPool.QueueUserWorkItem(_ => WriteQueuedImages());
                     imageCache.Clear();
                 }
             }
@@ -322,7 +322,7 @@ namespace ZenviNo
                 lock (queueLockObject)
                 {
 
-                    var imagee = new Imagee
+                    var queuedImage = new QueuedImage
                     {
 
                         image = image,
@@ -330,12 +330,12 @@ namespace ZenviNo
                         fileName = fileName
                     };
                     pendingFiles.TryAdd(fileName, 0);
-                    queue.Enqueue(imagee);
+                    queue.Enqueue(queuedImage);
                     if (queue.Count >= MaxQueueSize)
                     {
                         // Every run at or above the threshold starts a new drain. Drains that run
                         // at the same time share the work through TryDequeue.
-                        ThreadPool.QueueUserWorkItem(_ => SaveImageD());
+                        ThreadPool.QueueUserWorkItem(_ => WriteQueuedImages());
                     }
                 }
             }
@@ -350,7 +350,7 @@ namespace ZenviNo
         {
             // Time stamp, e.g. 14:03:07.1234 gives "14_03_07 1234", so files look like "图像
             // 14_03_07 1234.tiff".
-            string currentDate = DateTime.Now.ToString("HH_mm_ss ffff");
+            string timeStamp = DateTime.Now.ToString("HH_mm_ss ffff");
             string dictr = dirName;
             string fileName = string.Empty;
             if (GetDirectorypath)
@@ -401,7 +401,7 @@ namespace ZenviNo
                     {
                         if (expandTime)
                         {
-                            fileName = strPath + "\\图像 " + currentDate + "." + imageFormat;
+                            fileName = strPath + "\\图像 " + timeStamp + "." + imageFormat;
                         }
                         else
                         {
@@ -424,7 +424,7 @@ namespace ZenviNo
                                 // Numbered names are only used when MaxQueueSize is 1. With any
                                 // other value, time-stamped names are used instead.
                                 UI_Out.M_instance.Output("存储数量大于1", System.Drawing.Color.Red);
-                                fileName = strPath + "\\图像 " + currentDate + "." + this.imageFormat;
+                                fileName = strPath + "\\图像 " + timeStamp + "." + this.imageFormat;
                             }
                         }
                     }
@@ -472,7 +472,7 @@ namespace ZenviNo
                 {
                     if (this.expandTime)
                     {
-                        fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + currentDate + "." + this.imageFormat;
+                        fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + timeStamp + "." + this.imageFormat;
                     }
                     else
                     {
@@ -491,7 +491,7 @@ namespace ZenviNo
                         else
                         {
                             UI_Out.M_instance.Output("存储数量大于1", System.Drawing.Color.Red);
-                            fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + currentDate + "." + this.imageFormat;
+                            fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + timeStamp + "." + this.imageFormat;
                         }
                     }
                 }
@@ -511,7 +511,7 @@ namespace ZenviNo
         internal void Clearqueue()
         {
             // 清理逻辑
-            while (queue.TryDequeue(out Imagee imagee)) pendingFiles.TryRemove(imagee.fileName, out _);
+            while (queue.TryDequeue(out QueuedImage queuedImage)) pendingFiles.TryRemove(queuedImage.fileName, out _);
             if (imageCache.Count > 0)
             {
                 imageCache.Clear();
@@ -522,13 +522,13 @@ namespace ZenviNo
         /// Drains this instance's queue until it is empty. Entries without a format, a file name or
         /// an initialized image are skipped. Window dumps belong to this step and are disposed.
         /// </summary>
-        private void SaveImageD()
+        private void WriteQueuedImages()
         {
             try
             {
                 while (queue.Count > 0)
                 {
-                    if (queue.TryDequeue(out Imagee result))
+                    if (queue.TryDequeue(out QueuedImage result))
                     {
                         try
                         {
@@ -595,8 +595,8 @@ namespace ZenviNo
         {
             try
             {
-                string[] dic;
-                System.DateTime dir = System.DateTime.Now;
+                string[] directories;
+                System.DateTime now = System.DateTime.Now;
                 if (GetDirectorypath)
                 {
                     // Goes up two levels from Imagefile. For example, D:\img\2024\a gives D:\img,
@@ -606,25 +606,25 @@ namespace ZenviNo
                     int index1 = path.LastIndexOf("\\");
                     path = path.Substring(0, index1);
 
-                    dic = System.IO.Directory.GetDirectories(path);
+                    directories = System.IO.Directory.GetDirectories(path);
                 }
                 else
                 {
-                    dic = System.IO.Directory.GetDirectories(this.imageSavePath);
+                    directories = System.IO.Directory.GetDirectories(this.imageSavePath);
                 }
-                for (int i = 0; i < dic.Length; i++)
+                for (int i = 0; i < directories.Length; i++)
                 {
-                    DirectoryInfo di = new DirectoryInfo(dic[i]);
+                    DirectoryInfo di = new DirectoryInfo(directories[i]);
                     //创建目录的时间
-                    DateTime CreationTime = di.CreationTime;
+                    DateTime creationTime = di.CreationTime;
                     // Only whole days count. With saveDays 7, a folder 7 days and 23 hours old is
                     // kept, and one 8 days old is deleted.
-                    if ((dir - CreationTime).Days > saveDays)
+                    if ((now - creationTime).Days > saveDays)
                     {
                         //删除当前文件夹
                         try
                         {
-                            System.IO.Directory.Delete(dic[i], true);
+                            System.IO.Directory.Delete(directories[i], true);
                         }
                         catch
                         {
@@ -678,7 +678,7 @@ namespace ZenviNo
         /// Warns when the number of files in the folder differs from MaxQueueSize. A missing folder
         /// is only written to the console.
         /// </summary>
-        private void CheckDireCtory(string path)
+        private void CheckDirectory(string path)
         {
             if (!Directory.Exists(path))
             {
@@ -815,7 +815,7 @@ namespace ZenviNo
         [OnDeserialized]
         internal void OnDeserializedMethod(StreamingContext context)
         {
-            queue = new System.Collections.Concurrent.ConcurrentQueue<Imagee>();
+            queue = new System.Collections.Concurrent.ConcurrentQueue<QueuedImage>();
             imageCache = new System.Collections.Generic.List<HObject>();
             sender = new object();
             queueLockObject = new object();
