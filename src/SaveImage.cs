@@ -37,7 +37,7 @@ namespace ZenviNo
         /// <summary>
         /// Folders whose age in whole days is greater than this are removed by ClearFile.
         /// </summary>
-        internal int saveDays = 0X7;
+        internal int saveDays = 7;
         /// <summary>
         /// true names files by time of day; false numbers them 图像1, 图像2, and so on.
         /// </summary>
@@ -72,7 +72,6 @@ namespace ZenviNo
 
         [NonSerialized]
         private object queueLockObject = new object();
-        static Thread ttt;
 
         [Serializable]
         public struct QueuedImage
@@ -151,7 +150,6 @@ namespace ZenviNo
                     return true;
                 }
 
-                string currentDate = DateTime.Now.ToString("yyyy_MM_dd");
                 // A null or empty name means the path is missing or invalid; a message has already
                 // been shown, so the run ends quietly.
                 string fileName = GenerateFileName(directoryName);
@@ -351,7 +349,6 @@ namespace ZenviNo
             // Time stamp, e.g. 14:03:07.1234 gives "14_03_07 1234", so files look like "图像
             // 14_03_07 1234.tiff".
             string timeStamp = DateTime.Now.ToString("HH_mm_ss ffff");
-            string dictr = dirName;
             string fileName = string.Empty;
             if (GetDirectorypath)
             {
@@ -464,15 +461,15 @@ namespace ZenviNo
 
                 // Both folders are created before a name is built, so WriteImage never gets a
                 // missing directory here.
-                if (this.autoCreateDirectory && !System.IO.Directory.Exists(this.imageSavePath + "\\" + dictr))
+                if (this.autoCreateDirectory && !System.IO.Directory.Exists(this.imageSavePath + "\\" + dirName))
                 {
-                    System.IO.Directory.CreateDirectory(this.imageSavePath + "\\" + dictr);
+                    System.IO.Directory.CreateDirectory(this.imageSavePath + "\\" + dirName);
                 }
                 if (Delectsave == false)
                 {
                     if (this.expandTime)
                     {
-                        fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + timeStamp + "." + this.imageFormat;
+                        fileName = this.imageSavePath + "\\" + dirName + "\\图像 " + timeStamp + "." + this.imageFormat;
                     }
                     else
                     {
@@ -481,7 +478,7 @@ namespace ZenviNo
                             for (int i = 1; i < 10000; i++)
                             {
 
-                                fileName = this.imageSavePath + "\\" + dictr + "\\图像" + i + "." + this.imageFormat;
+                                fileName = this.imageSavePath + "\\" + dirName + "\\图像" + i + "." + this.imageFormat;
                                 if (!File.Exists(fileName) && !pendingFiles.ContainsKey(fileName))
                                 {
                                     break;
@@ -491,7 +488,7 @@ namespace ZenviNo
                         else
                         {
                             UI_Out.M_instance.Output("存储数量大于1", System.Drawing.Color.Red);
-                            fileName = this.imageSavePath + "\\" + dictr + "\\图像 " + timeStamp + "." + this.imageFormat;
+                            fileName = this.imageSavePath + "\\" + dirName + "\\图像 " + timeStamp + "." + this.imageFormat;
                         }
                     }
                 }
@@ -533,7 +530,7 @@ namespace ZenviNo
                         try
                         {
                             // An image that was never initialized would make WriteImage throw.
-                            if (result.format != null && result.image is HObject&&result.image.IsInitialized() && result.fileName != null)
+                            if (result.format != null && result.image != null && result.image.IsInitialized() && result.fileName != null)
                             {
                                 // A failure here ends the whole drain. Entries left in the queue
                                 // wait for the next drain.
@@ -569,9 +566,6 @@ namespace ZenviNo
                 }
 
                 Log.SaveError(ex);
-            }
-            finally
-            {
             }
         }
 
