@@ -7,7 +7,6 @@ using System.Threading;
 using HalconDotNet;
 using VisionIOIDLC.Plugin.ZenviNo;
 using Xunit;
-using ZenviNo;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
